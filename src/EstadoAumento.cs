@@ -215,7 +215,7 @@ public class EstadoAumento : MonoBehaviour
         {
             bRestaDescarte = true;
             int iCarta;
-            int iNuevaCarta = Random.Range(0, 39);
+            int iNuevaCarta = Random.Range(0, 40);
             iCarta = EstadoChuki.E.Mazo[iNuevaCarta];
             cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
             EstadoChuki.E.Mano[i] = iCarta;

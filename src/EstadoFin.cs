@@ -62,9 +62,9 @@ public class EstadoFin : MonoBehaviour {
 		    // Blue gives one point per card, each from a random opponent, and costs one life fewer
 		    // than the cards played: 3 blue cards take 2 lives.
 		    for(int i=1;i<=EstadoChuki.E.AccionesJugadas[0];i++){
-				// The integer Random.Range excludes its upper bound, so with three players this
-				// always picks index 0 and with two players the range is empty and returns 0.
-				iRob = Random.Range(0,EstadoChuki.E.NumJugadores-2);
+				// The integer Random.Range excludes its upper bound, so NumJugadores - 1 draws any
+				// opponent slot from 0 to NumJugadores - 2.
+				iRob = Random.Range(0,EstadoChuki.E.NumJugadores-1);
 				EstadoChuki.E.RobJug[iRob] += 1;
 				lblRob[iRob].text = EstadoChuki.E.IniJug[iRob].ToString() + "<SIZE=40>:" + EstadoChuki.E.RobJug[iRob] + "</SIZE>";
 			}
@@ -141,7 +141,7 @@ public class EstadoFin : MonoBehaviour {
 				// DifPenalizacion is negative here, so the loop runs once per point of the
 				// difference, each taking a point from a random opponent.
 				for(int i=0;i>DifPenalizacion ;i--){
-                    iRob = Random.Range(0, EstadoChuki.E.NumJugadores - 2);
+                    iRob = Random.Range(0, EstadoChuki.E.NumJugadores - 1);
 					EstadoChuki.E.RobJug[iRob] -= 1;
                     lblRob[iRob].text = EstadoChuki.E.IniJug[iRob].ToString() + "<SIZE=40>:" + EstadoChuki.E.RobJug[iRob] + "</SIZE>";
         }
@@ -216,7 +216,7 @@ public class EstadoFin : MonoBehaviour {
 						if (DifPenalizacion3 > 0){
                             for (int i = 1; i <= DifPenalizacion3; i++)
                             {
-                                iRob = Random.Range(0, EstadoChuki.E.NumJugadores - 2);
+                                iRob = Random.Range(0, EstadoChuki.E.NumJugadores - 1);
                                 EstadoChuki.E.RobJug[iRob] -= 1;
                                 lblRob[iRob].text = EstadoChuki.E.IniJug[iRob].ToString() + "<SIZE=40>:" + EstadoChuki.E.RobJug[iRob] + "</SIZE>";
                                 
@@ -340,7 +340,7 @@ public class EstadoFin : MonoBehaviour {
                     {
                         for (int i = 1; i <= DifPenalizacion3; i++)
                         {
-                            iRob = Random.Range(0, EstadoChuki.E.NumJugadores - 2);
+                            iRob = Random.Range(0, EstadoChuki.E.NumJugadores - 1);
                             EstadoChuki.E.RobJug[iRob] -= 1;
                             lblRob[iRob].text = EstadoChuki.E.IniJug[iRob].ToString() + "<SIZE=40>:" + EstadoChuki.E.RobJug[iRob] + "</SIZE>";
                         }

@@ -22,6 +22,18 @@ public abstract class Prueba : IDisposable
         return Salida.ToString();
     }
 
+    /// <summary>
+    /// A game of three players, rivals A and B, and five turns, set up through the setup screens;
+    /// it stops at the start of the first turn.
+    /// </summary>
+    protected void Partida()
+    {
+        Iniciar();
+        Ejecutar("CargarEscena Jugar", "txtNumJugadores=3", "GuardarNumJugadores", "CargarEscena Jugar2",
+            "txtJug[0]=A", "GuardarInicialJugadores 0", "txtJug[1]=B", "GuardarInicialJugadores 1",
+            "ClicColor 0", "CargarEscena FInicio");
+    }
+
     protected string Ejecutar(params string[] aLineas)
     {
         Salida.GetStringBuilder().Clear();
