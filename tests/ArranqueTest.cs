@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class ArranqueTest : Prueba
@@ -23,15 +25,27 @@ public class ArranqueTest : Prueba
     }
 
     [Fact]
-    public void AlVolverAEmpezarCargaElPerfilGuardado()
+    public void LoQueSeEditaSeGuardaYSeCargaAlVolverAEmpezar()
     {
         Iniciar();
-        Ejecutar("CargarEscena Mazo", "ElegirCarta 0", "NuevaCarta 7", "CargarEscena Menu", "CargarEscena Jugar", "txtNombre=Ana", "GuardarNombre");
+        Ejecutar("CargarEscena Jugar", "txtNombre=Ana", "GuardarNombre", "CargarEscena Menu");
+        Ejecutar("CargarEscena Mazo", "ElegirCarta 5", "NuevaCarta 9");
+        Assert.Equal("Carta_9", Campo<Button[]>("Cartas")[5].GetComponent<Image>().sprite.name);
+        Assert.False(Campo<GameObject>("PanelEligeCarta").activeSelf);
 
         Iniciar();
 
         Assert.Equal("Ana", EstadoChuki.E.Nombre);
-        Assert.Equal(7, EstadoChuki.E.Mazo[0]);
+        Assert.Equal(9, EstadoChuki.E.Mazo[5]);
+    }
+
+    [Fact]
+    public void ElMenuCargaOtraPantallaYSalirTerminaElPrograma()
+    {
+        Iniciar();
+        Assert.Contains("== Mazo", Ejecutar("CargarEscena Mazo"));
+        Ejecutar("CargarEscena Menu", "Salir");
+        Assert.True(Juego.Terminado);
     }
 
     [Fact]
