@@ -61,7 +61,6 @@ namespace UnityEngine
         {
             Component componente = (Component)Activator.CreateInstance(tipo);
             componente.gameObject = this;
-            componente.name = name;
             Componentes.Add(componente);
             return componente;
         }
