@@ -276,7 +276,7 @@ public class Anfitrion
     }
 
     /// <summary>
-    /// Each shown Text, InputField and Button of the scene, one a line.
+    /// Each shown Text, InputField, Button and GameObject of the scene, one a line.
     /// </summary>
     void Mostrar()
     {
@@ -289,6 +289,8 @@ public class Anfitrion
             }
             else if (campo.Value is Component obj)
                 MostrarCampo(campo.Key, obj);
+            else if (campo.Value is GameObject panel && panel.activeSelf)
+                Salida.WriteLine(campo.Key);
         }
     }
 

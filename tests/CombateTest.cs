@@ -124,9 +124,10 @@ public class CombateTest : Prueba
 
         EstadoChuki.E.Vidas = 3;
         EstadoChuki.E.NumDescartes = 0;
-        Ejecutar("CargarEscena FInicio", "clicFin", "clicSi");
-        Assert.True(Campo<GameObject>("PanelGanador").activeSelf);
-        Assert.False(Campo<GameObject>("PanelFinPartida").activeSelf);
+        Assert.Contains("PanelFinPartida", Ejecutar("CargarEscena FInicio", "clicFin").Split('\n'));
+        string[] aPantalla = Ejecutar("clicSi").Split('\n');
+        Assert.Contains("PanelGanador", aPantalla);
+        Assert.DoesNotContain("PanelFinPartida", aPantalla);
         Ejecutar("txtNombre=Ana", "clicSiGanador");
         Assert.Equal("Menu", Juego.Escena);
         Assert.Equal((10, 5), (EstadoChuki.E.Vidas, EstadoChuki.E.NumDescartes));
