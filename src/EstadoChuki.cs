@@ -159,7 +159,7 @@ public class EstadoChuki : MonoBehaviour
             // Only DatosChuki, int[] and string[] can be bound. Any other type name in the file
             // throws SerializationException.
             bf.Binder = new DatosChukiBinder();
-            FileStream file = File.Open(RutaArchivo, FileMode.Open);
+            using FileStream file = File.Open(RutaArchivo, FileMode.Open);
 
             DatosChuki datos = (DatosChuki)bf.Deserialize(file);
             Mazo = datos.Mazo;

@@ -87,15 +87,15 @@ public class EstadoCombate : MonoBehaviour {
     }
 
     public void clicMasRojoIzq(){
-        // Counters have no lower or upper bound, so pressing minus below zero stores a negative
-        // count that EstadoFin uses as is.
+        // Counters have no upper bound; minus stops at zero.
         iRojoIzq += 1;
         lblCalculoRojoIzq.text = "0 --- "+ iRojoIzq.ToString();
     }
 
     public void clicMenosRojoIzq()
     {
-        iRojoIzq -= 1;
+        if (iRojoIzq > 0)
+            iRojoIzq -= 1;
         lblCalculoRojoIzq.text = "0 --- " + iRojoIzq.ToString();
     }
         
@@ -106,7 +106,8 @@ public class EstadoCombate : MonoBehaviour {
 
     public void clicMenosRojoDer()
     {
-        iRojoDer -= 1;
+        if (iRojoDer > 0)
+            iRojoDer -= 1;
         lblCalculoRojoDer.text = "0 --- " + iRojoDer.ToString();
     }
 
@@ -118,7 +119,8 @@ public class EstadoCombate : MonoBehaviour {
 
     public void clicMenosNegroIzq()
     {
-        iNegroIzq -= 1;
+        if (iNegroIzq > 0)
+            iNegroIzq -= 1;
         lblCalculoNegroIzq.text = "0 --- " + iNegroIzq.ToString();
     }
 
@@ -130,7 +132,8 @@ public class EstadoCombate : MonoBehaviour {
 
     public void clicMenosNegroDer()
     {
-        iNegroDer -= 1;
+        if (iNegroDer > 0)
+            iNegroDer -= 1;
         lblCalculoNegroDer.text = "0 --- " + iNegroDer.ToString();
     }
 
@@ -142,7 +145,8 @@ public class EstadoCombate : MonoBehaviour {
 
     public void clicMenosVerde()
     {
-        iVerde -= 1;
+        if (iVerde > 0)
+            iVerde -= 1;
         lblCalculoVerde.text = "0 --- " + iVerde.ToString();
     }
 
@@ -154,7 +158,8 @@ public class EstadoCombate : MonoBehaviour {
 
     public void clicMenosAzul()
     {
-        iAzul -= 1;
+        if (iAzul > 0)
+            iAzul -= 1;
         lblCalculoAzul.text = "0 --- " + iAzul.ToString();
     }
     

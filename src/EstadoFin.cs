@@ -433,6 +433,7 @@ public class EstadoFin : MonoBehaviour {
                 Tab2Hit.SetActive(true);
                 int Ayuda = Random.Range(0, 2);
                 EstadoChuki.E.RobJug[Ayuda] += 1;
+                lblRob[Ayuda].text = EstadoChuki.E.IniJug[Ayuda].ToString() + "<SIZE=40>:" + EstadoChuki.E.RobJug[Ayuda] + "</SIZE>";
                 lblTot.text = "<SIZE=32>PUNTOS</SIZE>\n" + EstadoChuki.E.CalcularPuntos().ToString();
             }
             // Two only when green was played and neither opponent attacked, which can happen only

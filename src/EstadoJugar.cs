@@ -95,7 +95,7 @@ public class EstadoJugar : MonoBehaviour {
     }
 
     /// <summary>
-    /// No range check here: "0" or a negative count is stored as typed.
+    /// Fewer than 1 turn keeps the previous count.
     /// </summary>
     public void GuardarNumTurnos()
     {
@@ -106,7 +106,8 @@ public class EstadoJugar : MonoBehaviour {
 
         int iNumTurnos = int.Parse(txtNumTurnos.text.ToString());
 
-        EstadoChuki.E.NumTurnos = iNumTurnos;
+        if (iNumTurnos > 0)
+            EstadoChuki.E.NumTurnos = iNumTurnos;
     }
 
     public void CargarEscena(string sNombre)

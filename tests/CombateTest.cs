@@ -48,7 +48,7 @@ public class CombateTest : Prueba
         Ejecutar("clicFinCombateSi");
         Assert.Equal("FFinTurno", Juego.Escena);
         EstadoChuki E = EstadoChuki.E;
-        Assert.Equal(new[] { -1, 0, 0, 1, 2, 1 }, new[] { E.CombateRojoIzq, E.CombateRojoDer, E.CombateNegroIzq, E.CombateNegroDer, E.CombateVerde, E.CombateAzul });
+        Assert.Equal(new[] { 0, 0, 0, 1, 2, 1 }, new[] { E.CombateRojoIzq, E.CombateRojoDer, E.CombateNegroIzq, E.CombateNegroDer, E.CombateVerde, E.CombateAzul });
     }
 
     [Fact]
