@@ -128,17 +128,17 @@ public class EstadoAccion : MonoBehaviour
 
 
         int iCarta;
-        int Rojos = EstadoChuki.E.Colores[0];
+        int Azules = EstadoChuki.E.Colores[0];
         int Negros = EstadoChuki.E.Colores[1];
-        int Verdes = EstadoChuki.E.Colores[2];
-        int Azules = EstadoChuki.E.Colores[3];
-        int Amarillos = EstadoChuki.E.Colores[4];
+        int Rojos = EstadoChuki.E.Colores[2];
+        int Verdes = EstadoChuki.E.Colores[3];
+        int Blancos = EstadoChuki.E.Colores[4];
 
-        int iRojos = 0;
-        int iNegros = 0;
-        int iVerdes = 0;
         int iAzules = 0;
-        int iAmarillos = 0;
+        int iNegros = 0;
+        int iRojos = 0;
+        int iVerdes = 0;
+        int iBlancos = 0;
 
 
         // Counters are reset so a repeat reveal does not add to the previous totals.
@@ -156,11 +156,11 @@ public class EstadoAccion : MonoBehaviour
             {
                 if (iCarta == 0)
                 {
-                    iRojos++;
-                    // Example: with Colores[0] = 1 and two red cards in slots 1 and 3, only slot 1
+                    iAzules++;
+                    // Example: with Colores[0] = 1 and two blue cards in slots 1 and 3, only slot 1
                     // is shown. Slot 3 stays hidden from clicOcultar, and AccionesJugadas[0] ends
                     // at 1.
-                    if (iRojos <= Rojos)
+                    if (iAzules <= Azules)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);
@@ -183,8 +183,8 @@ public class EstadoAccion : MonoBehaviour
                 }
                 if (iCarta == 2)
                 {
-                    iVerdes++;
-                    if (iVerdes <= Verdes)
+                    iRojos++;
+                    if (iRojos <= Rojos)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);
@@ -195,8 +195,8 @@ public class EstadoAccion : MonoBehaviour
                 }
                 if (iCarta == 3)
                 {
-                    iAzules++;
-                    if (iAzules <= Azules)
+                    iVerdes++;
+                    if (iVerdes <= Verdes)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);
@@ -207,8 +207,8 @@ public class EstadoAccion : MonoBehaviour
                 }
                 if (iCarta == 4)
                 {
-                    iAmarillos++;
-                    if (iAmarillos <= Amarillos)
+                    iBlancos++;
+                    if (iBlancos <= Blancos)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);

@@ -113,17 +113,17 @@ public class EstadoAumento : MonoBehaviour
         }
 
         int iCarta;
-        int Rojos = EstadoChuki.E.Colores[0];
+        int Azules = EstadoChuki.E.Colores[0];
         int Negros = EstadoChuki.E.Colores[1];
-        int Verdes = EstadoChuki.E.Colores[2];
-        int Azules = EstadoChuki.E.Colores[3];
-        int Amarillos = EstadoChuki.E.Colores[4];
+        int Rojos = EstadoChuki.E.Colores[2];
+        int Verdes = EstadoChuki.E.Colores[3];
+        int Blancos = EstadoChuki.E.Colores[4];
 
-        int iRojos = 0;
-        int iNegros = 0;
-        int iVerdes = 0;
         int iAzules = 0;
-        int iAmarillos = 0;
+        int iNegros = 0;
+        int iRojos = 0;
+        int iVerdes = 0;
+        int iBlancos = 0;
 
 
         // Same per-colour cap as the action screen, but nothing is counted into AccionesJugadas
@@ -135,8 +135,8 @@ public class EstadoAumento : MonoBehaviour
             {
                 if (iCarta == 0)
                 {
-                    iRojos++;
-                    if (iRojos <= Rojos)
+                    iAzules++;
+                    if (iAzules <= Azules)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);
@@ -155,8 +155,8 @@ public class EstadoAumento : MonoBehaviour
                 }
                 if (iCarta == 2)
                 {
-                    iVerdes++;
-                    if (iVerdes <= Verdes)
+                    iRojos++;
+                    if (iRojos <= Rojos)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);
@@ -165,8 +165,8 @@ public class EstadoAumento : MonoBehaviour
                 }
                 if (iCarta == 3)
                 {
-                    iAzules++;
-                    if (iAzules <= Azules)
+                    iVerdes++;
+                    if (iVerdes <= Verdes)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);
@@ -175,8 +175,8 @@ public class EstadoAumento : MonoBehaviour
                 }
                 if (iCarta == 4)
                 {
-                    iAmarillos++;
-                    if (iAmarillos <= Amarillos)
+                    iBlancos++;
+                    if (iBlancos <= Blancos)
                     {
                         cmdCartas[i].GetComponent<Image>().sprite = EstadoChuki.E.ImagenCarta(iCarta);
                         cmdCartas[i].gameObject.SetActive(true);
