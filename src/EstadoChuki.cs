@@ -139,10 +139,7 @@ public class EstadoChuki : MonoBehaviour
             Rob = Rob + E.RobJug[i];
         }
 
-        // Vidas / 2 is integer division, so the value is already rounded down before Floor.
-        float fDiv = (E.Vidas / 2);
-        fDiv = Mathf.Floor(fDiv);
-        int iDiv = (int)fDiv;
+        int iDiv = E.Vidas / 2;
 
         int Puntos = iDiv + Rob;
         return Puntos;

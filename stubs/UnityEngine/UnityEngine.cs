@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, not the engine itself: objects, components, Invoke, Application,
-// Random and Mathf, with only the members that src/ and the start call. The start (anfitrion/)
+// and Random, with only the members that src/ and the start call. The start (anfitrion/)
 // plays the engine's part: it builds the scenes, runs Awake, Start and Invoke, and loads scenes.
 using System;
 using System.Collections.Generic;
@@ -143,14 +143,6 @@ namespace UnityEngine
         public static int Range(int iMin, int iMax)
         {
             return Generador.Next(iMin, iMax);
-        }
-    }
-
-    public static class Mathf
-    {
-        public static float Floor(float f)
-        {
-            return (float)Math.Floor(f);
         }
     }
 }
