@@ -127,7 +127,7 @@ public class GestorFinPartida : MonoBehaviour {
     public string ObtenerFecha()
     {
         //FECHA
-        string sFecha = System.DateTime.Now.ToString("dd MMMM yyyy"); ;
+        string sFecha = System.DateTime.Now.ToString("dd MMMM yyyy");
 
         return sFecha;
     }
